@@ -32,6 +32,15 @@ namespace Arcade
             }
         }
 
+        /// <summary>
+        /// The text of the game label under the picture.
+        /// </summary>
+        public string TextLabel
+        {
+            get { return gameLabel.Text; }
+            set { gameLabel.Text = value; }
+        }
+
         public BigView()
         {
             InitializeComponent();

@@ -81,6 +81,7 @@ namespace Arcade
             // loadGamesWorker
             // 
             this.loadGamesWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.loadGamesWorker_DoWork);
+            this.loadGamesWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.loadGamesWorker_RunWorkerCompleted);
             // 
             // systemView
             // 
@@ -113,6 +114,9 @@ namespace Arcade
             this.listView.Size = new System.Drawing.Size(307, 226);
             this.listView.TabIndex = 2;
             this.listView.Visible = false;
+            this.listView.GameListBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listBox_KeyDown);
+            this.listView.GameListBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.listBox_KeyPress);
+            this.systemView.ListBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.systemListBox_KeyDown);
             // 
             // Main
             // 

@@ -74,7 +74,6 @@ namespace Arcade
             }
 
             LoadSettings();
-            SetGame(0);
 
             Cursor.Hide();
         }
@@ -142,7 +141,7 @@ namespace Arcade
                     if (Directory.Exists(newPath))
                     {
                         string pic = "0000.png";
-                        imagePath = newPath + "\\" + pic;
+                        imagePath = Path.Combine(newPath, pic);
                         if (File.Exists(imagePath))
                         {
                             Bitmap bmpFile = new Bitmap(imagePath);
@@ -159,7 +158,7 @@ namespace Arcade
 
                 // Assumes list box rows match the filtered view rows one to one, as SetSystem and
                 // the loader fill them.
-                listView.ListBox.SelectedIndex = i;
+                listView.GameListBox.SelectedIndex = i;
             }
             else
             {
@@ -218,10 +217,10 @@ namespace Arcade
 
                 // Rebuilt after the filter changes so list rows stay aligned with view rows for
                 // SetGame.
-                listView.ListBox.Items.Clear();
+                listView.GameListBox.Items.Clear();
                 for (int n = 0; n < Games.GetView().Count; n++)
                 {
-                    listView.ListBox.Items.Add(GetFieldString(n, "GameName"));
+                    listView.GameListBox.Items.Add(GetFieldString(n, "GameName"));
                 }
 
                 SetGame(0);
@@ -636,6 +635,14 @@ namespace Arcade
         {
         }
 
+        /// <summary>
+        /// Shows the first game once the catalogue is loaded.
+        /// </summary>
+        private void loadGamesWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            SetGame(0);
+        }
+
         private void loadGamesWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Constructing Games resets the shared table and view before the file is read.
@@ -670,7 +677,7 @@ namespace Arcade
 
             for (int i = 0; i < Games.GetView().Count; i++)
             {
-                listView.ListBox.Items.Add(GetFieldString(i, "GameName"));
+                listView.GameListBox.Items.Add(GetFieldString(i, "GameName"));
             }
         }
     }

@@ -1,0 +1,99 @@
+namespace Arcade
+{
+    partial class Settings
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.fontColorLabel = new System.Windows.Forms.Label();
+            this.fontColorTextBox = new System.Windows.Forms.TextBox();
+            this.backgroundLabel = new System.Windows.Forms.Label();
+            this.backgroundTextBox = new System.Windows.Forms.TextBox();
+            this.saveButton = new System.Windows.Forms.Button();
+            this.closeButton = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // fontColorLabel
+            // 
+            this.fontColorLabel.Location = new System.Drawing.Point(12, 15);
+            this.fontColorLabel.Name = "fontColorLabel";
+            this.fontColorLabel.Size = new System.Drawing.Size(150, 20);
+            this.fontColorLabel.Text = "Font colour (ARGB):";
+            // 
+            // fontColorTextBox
+            // 
+            this.fontColorTextBox.Location = new System.Drawing.Point(170, 12);
+            this.fontColorTextBox.Name = "fontColorTextBox";
+            this.fontColorTextBox.Size = new System.Drawing.Size(300, 20);
+            this.fontColorTextBox.TabIndex = 0;
+            this.fontColorTextBox.Text = "-1";
+            // 
+            // backgroundLabel
+            // 
+            this.backgroundLabel.Location = new System.Drawing.Point(12, 45);
+            this.backgroundLabel.Name = "backgroundLabel";
+            this.backgroundLabel.Size = new System.Drawing.Size(150, 20);
+            this.backgroundLabel.Text = "Background image:";
+            // 
+            // backgroundTextBox
+            // 
+            this.backgroundTextBox.Location = new System.Drawing.Point(170, 42);
+            this.backgroundTextBox.Name = "backgroundTextBox";
+            this.backgroundTextBox.Size = new System.Drawing.Size(300, 20);
+            this.backgroundTextBox.TabIndex = 1;
+            // 
+            // saveButton
+            // 
+            this.saveButton.Location = new System.Drawing.Point(284, 75);
+            this.saveButton.Name = "saveButton";
+            this.saveButton.Size = new System.Drawing.Size(90, 26);
+            this.saveButton.TabIndex = 2;
+            this.saveButton.Text = "Save";
+            this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
+            // 
+            // closeButton
+            // 
+            this.closeButton.Location = new System.Drawing.Point(380, 75);
+            this.closeButton.Name = "closeButton";
+            this.closeButton.Size = new System.Drawing.Size(90, 26);
+            this.closeButton.TabIndex = 3;
+            this.closeButton.Text = "Close";
+            this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
+            // 
+            // Settings
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(484, 112);
+            this.Controls.Add(this.fontColorLabel);
+            this.Controls.Add(this.fontColorTextBox);
+            this.Controls.Add(this.backgroundLabel);
+            this.Controls.Add(this.backgroundTextBox);
+            this.Controls.Add(this.saveButton);
+            this.Controls.Add(this.closeButton);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "Settings";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Settings";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.Label fontColorLabel;
+        private System.Windows.Forms.TextBox fontColorTextBox;
+        private System.Windows.Forms.Label backgroundLabel;
+        private System.Windows.Forms.TextBox backgroundTextBox;
+        private System.Windows.Forms.Button saveButton;
+        private System.Windows.Forms.Button closeButton;
+    }
+}
