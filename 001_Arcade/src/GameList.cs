@@ -29,8 +29,9 @@ namespace Arcade
 
         private void removeButton_Click(object sender, EventArgs e)
         {
-            if (gameGrid.CurrentRow != null)
-                gameGrid.Rows.Remove(gameGrid.CurrentRow);
+            CurrencyManager games = (CurrencyManager)BindingContext[gameGrid.DataSource];
+            if (games.Count > 0)
+                games.RemoveAt(games.Position);
         }
 
         private void saveButton_Click(object sender, EventArgs e)

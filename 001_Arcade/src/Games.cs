@@ -3,7 +3,7 @@ using System.Data;
 
 namespace Arcade
 {
-    class Games
+    public class Games
     {
         static DataTable dataTable;
         static DataView dataView;

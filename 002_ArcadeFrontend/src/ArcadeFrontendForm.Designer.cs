@@ -40,9 +40,9 @@ namespace ArcadeFrontend
             this.grabFocusWorker = new System.ComponentModel.BackgroundWorker();
             this.loadGamesWorker = new System.ComponentModel.BackgroundWorker();
             this.toolStrip = new System.Windows.Forms.ToolStrip();
-            this.systemView = new ArcadeFrontend.SystemViewControl();
-            this.bigView = new ArcadeFrontend.BigViewControl();
-            this.listView = new ArcadeFrontend.ListViewControl();
+            this.systemView = new Arcade.SystemView();
+            this.bigView = new Arcade.BigView();
+            this.listView = new Arcade.ListView();
             this.keySpamTimer = new System.Windows.Forms.Timer(this.components);
             this.controlsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -149,6 +149,9 @@ namespace ArcadeFrontend
             this.listView.SystemLabel = "System Name";
             this.listView.TabIndex = 2;
             this.listView.Visible = false;
+            this.listView.GameListBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listBox_KeyDown);
+            this.listView.GameListBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.listBox_KeyPress);
+            this.systemView.ListBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.systemListBox_KeyDown);
             // 
             // keySpamTimer
             // 
@@ -217,9 +220,9 @@ namespace ArcadeFrontend
         private System.Windows.Forms.Timer grabFocusTimer;
         private System.ComponentModel.BackgroundWorker grabFocusWorker;
         private System.ComponentModel.BackgroundWorker loadGamesWorker;        
-        private ListViewControl listView;
-        private BigViewControl bigView;
-        private SystemViewControl systemView;
+        private Arcade.ListView listView;
+        private Arcade.BigView bigView;
+        private Arcade.SystemView systemView;
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.Timer keySpamTimer;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;

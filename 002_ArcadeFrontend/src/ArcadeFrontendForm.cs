@@ -443,7 +443,7 @@ namespace ArcadeFrontend
                     if (Directory.Exists(directoryPath))
                     {
                         string screenshotName = "0000.png";
-                        screenshotPath = directoryPath + @"\" + screenshotName;
+                        screenshotPath = Path.Combine(directoryPath, screenshotName);
 
                         if (File.Exists(screenshotPath))
                         {

@@ -15,9 +15,9 @@ namespace UI.WinForms
     private System.Windows.Forms.Timer grabFocusTimer;
     private System.ComponentModel.BackgroundWorker grabFocusWorker;
     private System.ComponentModel.BackgroundWorker loadGamesWorker;
-    private BigViewControl bigView;
-    private ListViewControl listView;
-    private SystemViewControl systemView;
+    private Arcade.BigView bigView;
+    private Arcade.ListView listView;
+    private Arcade.SystemView systemView;
     private System.Windows.Forms.Timer keySpamTimer;
     private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
@@ -61,9 +61,9 @@ namespace UI.WinForms
       this.grabFocusWorker = new System.ComponentModel.BackgroundWorker();
       this.loadGamesWorker = new System.ComponentModel.BackgroundWorker();
       this.keySpamTimer = new System.Windows.Forms.Timer(this.components);
-      this.systemView = new UI.WinForms.SystemViewControl();
-      this.bigView = new UI.WinForms.BigViewControl();
-      this.listView = new UI.WinForms.ListViewControl();
+      this.systemView = new Arcade.SystemView();
+      this.bigView = new Arcade.BigView();
+      this.listView = new Arcade.ListView();
       this.menuStrip.SuspendLayout();
       this.SuspendLayout();
       // 
@@ -184,6 +184,9 @@ namespace UI.WinForms
       this.listView.SystemLabel = "System Name";
       this.listView.TabIndex = 2;
       this.listView.Visible = false;
+      this.listView.GameListBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listBox_KeyDown);
+      this.listView.GameListBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.listBox_KeyPress);
+      this.systemView.ListBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.systemListBox_KeyDown);
       // 
       // ArcadeFrontendForm
       // 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ArcadeFrontend;
-using UI.WinForms.Forms;
+using ArcadeFrontend.Forms;
 
 namespace UI.WinForms
 {
@@ -267,7 +267,7 @@ namespace UI.WinForms
               string screenShotDir = screenShot.Replace(".png", "");
               if (Directory.Exists(screenShotDir)) {
                 string screenShotName = "0000.png";
-                screenShot = screenShotDir + "\\" + screenShotName;
+                screenShot = Path.Combine(screenShotDir, screenShotName);
                 if (File.Exists(screenShot)) {
                   Bitmap img = new Bitmap(screenShot);
                   bigView.Image = img;
