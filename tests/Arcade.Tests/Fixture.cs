@@ -100,7 +100,9 @@ namespace Arcade.Tests
 
         public static object Call(object o, string method, params object[] args)
         {
-            MethodInfo m = o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            MethodInfo m = null;
+            for (Type type = o.GetType(); m == null; type = type.BaseType)
+                m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             try
             {
                 return m.Invoke(o, args);
@@ -133,14 +135,15 @@ namespace Arcade.Tests
         }
 
         /// <summary>
-        /// Acts on the first open form of type T once a modal dialog shows it.
+        /// Acts on the next form of type T that a modal dialog shows.
         /// </summary>
         public static void WhenShown<T>(Action<T> act) where T : Form
         {
+            T[] before = Application.OpenForms.OfType<T>().ToArray();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f));
                 if (form != null)
                 {
                     timer.Stop();
