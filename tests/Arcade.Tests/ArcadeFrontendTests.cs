@@ -35,7 +35,7 @@ namespace Arcade.Tests
             SaveBackground("");
         }
 
-        static void SaveBackground(string path)
+        internal static void SaveBackground(string path)
         {
             ArcadeFrontendSettings settings = new ArcadeFrontendSettings();
             settings.BackgroundImage = path;
@@ -128,20 +128,7 @@ namespace Arcade.Tests
         {
             Start();
             Press(Keys.Down);
-            Thread keys = new Thread(() =>
-            {
-                SpinWait.SpinUntil(() => Process.GetProcessesByName("fakeemu").Length > 0, 10000);
-                Thread.Sleep(1000);
-                foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.A })
-                    Fixture.Call(form, "keyboardHook_KeyboardEvent", KeyboardEvents.KeyDown, key);
-            });
-            keys.Start();
-            Stopwatch watch = Stopwatch.StartNew();
-            Press(Keys.Return);
-            keys.Join();
-            Assert.True(watch.Elapsed.TotalSeconds < 30);
-            Assert.Equal("star -s", Fixture.Args()[0]);
-            Assert.Empty(Process.GetProcessesByName("fakeemu"));
+            Fixture.EndGameWithOneTwoA(form, () => Press(Keys.Return));
         }
 
         [Fact]

@@ -116,20 +116,7 @@ namespace Arcade.Tests
         {
             Start();
             Press(Keys.Down);
-            Thread keys = new Thread(() =>
-            {
-                SpinWait.SpinUntil(() => Process.GetProcessesByName("fakeemu").Length > 0, 10000);
-                Thread.Sleep(1000);
-                foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.A })
-                    Fixture.Call(main, "keyboardHook_KeyboardEvent", KeyboardEvents.KeyDown, key);
-            });
-            keys.Start();
-            Stopwatch watch = Stopwatch.StartNew();
-            Press(Keys.Space);
-            keys.Join();
-            Assert.True(watch.Elapsed.TotalSeconds < 30);
-            Assert.Equal("star -s", Fixture.Args()[0]);
-            Assert.Empty(Process.GetProcessesByName("fakeemu"));
+            Fixture.EndGameWithOneTwoA(main, () => Press(Keys.Space));
         }
 
         [Fact]

@@ -5,7 +5,10 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Kennedy.ManagedHooks;
+using Xunit;
 
 namespace Arcade.Tests
 {
@@ -72,6 +75,28 @@ namespace Arcade.Tests
             return File.Exists(ArgsFile) ? File.ReadAllLines(ArgsFile) : new string[0];
         }
 
+        /// <summary>
+        /// Runs the game with the start action while another thread, as the hook does while the
+        /// form waits, holds 1, 2 and A once the game's process is up; then checks it ended.
+        /// </summary>
+        public static void EndGameWithOneTwoA(object handlerOwner, Action start)
+        {
+            Thread keys = new Thread(() =>
+            {
+                SpinWait.SpinUntil(() => Process.GetProcessesByName("fakeemu").Length > 0, 10000);
+                Thread.Sleep(1000);
+                foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.A })
+                    Call(handlerOwner, "keyboardHook_KeyboardEvent", KeyboardEvents.KeyDown, key);
+            });
+            keys.Start();
+            Stopwatch watch = Stopwatch.StartNew();
+            start();
+            keys.Join();
+            Assert.True(watch.Elapsed.TotalSeconds < 30);
+            Assert.Equal("star -s", Args()[0]);
+            Assert.Empty(Process.GetProcessesByName("fakeemu"));
+        }
+
         public static Color Pixel(Image image)
         {
             return ((Bitmap)image).GetPixel(0, 0);
@@ -124,7 +149,7 @@ namespace Arcade.Tests
                 if (watch.ElapsedMilliseconds > ms)
                     return false;
                 Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
+                Thread.Sleep(10);
             }
             return true;
         }
@@ -140,7 +165,7 @@ namespace Arcade.Tests
         public static void WhenShown<T>(Action<T> act) where T : Form
         {
             T[] before = Application.OpenForms.OfType<T>().ToArray();
-            Timer timer = new Timer { Interval = 100 };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f));

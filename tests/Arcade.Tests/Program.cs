@@ -23,9 +23,6 @@ namespace Arcade.Tests
                     failed++;
                     Console.WriteLine("FAIL " + info.TestDisplayName + ": " + info.ExceptionMessage + Environment.NewLine + info.ExceptionStackTrace);
                 };
-                string only = Environment.GetEnvironmentVariable("TEST_FILTER");
-                if (only != null)
-                    runner.TestCaseFilter = test => test.DisplayName.Contains(only);
                 runner.OnExecutionComplete = info => done.Set();
                 runner.Start(parallel: false, maxParallelThreads: -1);
                 done.WaitOne();
