@@ -123,6 +123,7 @@ namespace Arcade
                 gameIndex = i;
 
                 string name = GetFieldString(i, "GameName");
+                bigView.TextLabel = name;
                 string imagePath = Application.StartupPath + GetFieldString(i, "Screenshot");
 
                 if (File.Exists(imagePath))

@@ -77,6 +77,7 @@ namespace Arcade.Tests
             Assert.True(Big.Visible && !List.Visible);
             Press(Keys.Right);
             Assert.Equal(0, GameListBox.SelectedIndex);
+            Assert.Equal("Pac Runner", Big.TextLabel);
             Press(Keys.F);
             Assert.Equal(1, GameListBox.SelectedIndex);
             Press(Keys.Up);

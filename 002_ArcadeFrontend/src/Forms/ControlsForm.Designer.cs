@@ -26,8 +26,8 @@ namespace ArcadeFrontend.Forms
             this.keysLabel.Name = "keysLabel";
             this.keysLabel.Size = new System.Drawing.Size(476, 190);
             this.keysLabel.TabIndex = 0;
-            this.keysLabel.Text = "Up, NumPad8, T: previous game in the list, previous system in system select\n"
-                + "Down, NumPad2, G: next game in the list, next system in system select\n"
+            this.keysLabel.Text = "Up, NumPad8, T / Down, NumPad2, G: move through the list,\n"
+                + "    and through the systems in system select\n"
                 + "Left, NumPad4, F: previous game in the big view\n"
                 + "Right, NumPad6, H: next game in the big view\n"
                 + "D: list view or big view\n"
