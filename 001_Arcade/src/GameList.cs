@@ -23,7 +23,7 @@ namespace Arcade
 
         private void addButton_Click(object sender, EventArgs e)
         {
-            // The two flags must read True or False for Main.LaunchGame.
+            // The two flags read True or False; a new game has both False.
             Games.GetTable().Rows.Add("New game", "", "", "", "", "", "False", "", "False");
         }
 

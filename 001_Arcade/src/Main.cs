@@ -44,6 +44,11 @@ namespace Arcade
 
         KeyboardHook keyboardHook = null;
 
+        /// <summary>
+        /// The form's thread, where the loader hands its list box changes.
+        /// </summary>
+        SynchronizationContext formContext = null;
+
         public Main()
         {
             InitializeComponent();
@@ -54,8 +59,9 @@ namespace Arcade
             sWriter.AutoFlush = true;
 
             systemGameNames = new NameValueCollection();
-            // The catalogue is read on the worker thread, and the worker also fills the system and
-            // game list boxes.
+            formContext = SynchronizationContext.Current;
+            // The catalogue is read on the worker thread, which fills the system and game list
+            // boxes through the form's thread.
             if (!loadGamesWorker.IsBusy)
                 loadGamesWorker.RunWorkerAsync();
 
@@ -111,6 +117,8 @@ namespace Arcade
 
         private void SetGame(int i)
         {
+            // Both views share one bitmap, released below once it is no longer shown.
+            Image shown = bigView.Image;
             totalGames = Games.GetView().Count;
             if (totalGames > 0)
             {
@@ -137,7 +145,7 @@ namespace Arcade
                 {
                     // Fallback layout is a folder named like the screenshot without ".png",
                     // holding 0000.png, e.g. "\Shots\pac.png" becomes "\Shots\pac\0000.png". If
-                    // that folder exists without the file, both views keep their previous image.
+                    // neither file exists, both views show no image.
                     string newPath = imagePath.Replace(".png", "");
                     if (Directory.Exists(newPath))
                     {
@@ -148,6 +156,11 @@ namespace Arcade
                             Bitmap bmpFile = new Bitmap(imagePath);
                             bigView.Image = bmpFile;
                             listView.Image = bmpFile;
+                        }
+                        else
+                        {
+                            bigView.Image = null;
+                            listView.Image = null;
                         }
                     }
                     else
@@ -166,6 +179,9 @@ namespace Arcade
                 bigView.Image = null;
                 listView.Image = null;
             }
+
+            if (shown != null && shown != bigView.Image)
+                shown.Dispose();
         }
 
         private void PreviousGame()
@@ -256,9 +272,10 @@ namespace Arcade
                 string exitHook = GetFieldString(i, "NeedsExitHook");
                 string processName = GetFieldString(i, "ProcessName");
                 string clipExt = GetFieldString(i, "ClipExtension");
-                // NeedsExitHook and ClipExtension must read True or False in any case. Any other
-                // text, including an empty cell, makes Convert.ToBoolean throw.
-                if (Convert.ToBoolean(clipExt))
+                // NeedsExitHook and ClipExtension read True or False in any case. Any other text,
+                // including an empty cell, reads as False.
+                bool clip;
+                if (bool.TryParse(clipExt, out clip) && clip)
                     game = romname.Replace(".zip", "");
                 else
                     game = romname;
@@ -285,7 +302,8 @@ namespace Arcade
                     sWriter.WriteLine("Process.Start shat itself: " + ex.Message);
                 }
 
-                if (Convert.ToBoolean(exitHook))
+                bool hook;
+                if (bool.TryParse(exitHook, out hook) && hook)
                 {
                     // The launcher may start a further process under the configured ProcessName,
                     // so after half a second the first process found by that name is kept. Only
@@ -302,20 +320,31 @@ namespace Arcade
                             customProcess = p;
                             break;
                         }
+                        foreach (Process p in procs)
+                            if (p != customProcess)
+                                p.Dispose();
                     }
                 }
 
                 try
                 {
+                    // The wait handles the form's messages, where the hook's key events arrive.
                     // gameRunning stays true for this whole wait, so key events that arrive
                     // meanwhile go to the exit-combination branch instead of navigation.
-                    process.WaitForExit();
+                    while (!process.WaitForExit(100))
+                        Application.DoEvents();
                 }
                 catch (Exception ex)
                 {
                     sWriter.WriteLine("Process.WaitForExit shat itself: " + ex.Message);
                 }
                 gameRunning = false;
+                process.Dispose();
+                if (customProcess != null)
+                {
+                    customProcess.Dispose();
+                    customProcess = null;
+                }
 
                 this.TopMost = true;
                 Application.DoEvents();
@@ -501,26 +530,29 @@ namespace Arcade
             string configPath = Path.Combine(Application.StartupPath, CONFIG_FILENAME);
             if (File.Exists(configPath))
             {
-                StreamReader tw = new StreamReader(configPath);
-                fontColor = Convert.ToInt32(tw.ReadLine().Trim());
-                SetFontColor(Color.FromArgb(fontColor));
-
-                backgroundPath = tw.ReadLine().Trim();
-                // Path.Combine returns the second part unchanged when it is absolute.
-                backgroundPath = Path.Combine(Application.StartupPath, backgroundPath);
-                // A missing background file leaves the current background as is, and the random
-                // pick in SetBackgroundImage is not reached from here.
-                if (File.Exists(backgroundPath))
+                using (StreamReader tw = new StreamReader(configPath))
                 {
-                    SetBackgroundImage(backgroundPath);
-                }
+                    fontColor = Convert.ToInt32(tw.ReadLine().Trim());
+                    SetFontColor(Color.FromArgb(fontColor));
 
-                tw.Close();
+                    backgroundPath = tw.ReadLine().Trim();
+                    // Path.Combine returns the second part unchanged when it is absolute.
+                    backgroundPath = Path.Combine(Application.StartupPath, backgroundPath);
+                    // A missing background file leaves the current background as is, and the
+                    // random pick in SetBackgroundImage is not reached from here.
+                    if (File.Exists(backgroundPath))
+                    {
+                        SetBackgroundImage(backgroundPath);
+                    }
+
+                    tw.Close();
+                }
             }
         }
 
         private void SetBackgroundImage(String name)
         {
+            Image previous = this.BackgroundImage;
             if (name != "" && File.Exists(name))
             {
                 Bitmap bmpFile = new Bitmap(name);
@@ -544,6 +576,9 @@ namespace Arcade
                 Bitmap bmpFile = new Bitmap(backgroundPath);
                 this.BackgroundImage = bmpFile;
             }
+
+            if (previous != null && previous != this.BackgroundImage)
+                previous.Dispose();
         }
 
         private void exitToolStripMenuItem_Click_1(object sender, EventArgs e)
@@ -559,6 +594,7 @@ namespace Arcade
             GameList f = new GameList();
             f.ShowDialog();
             f.Close();
+            f.Dispose();
             // Reselects the first game and reloads its screenshot after the dialog.
             SetGame(0);
 
@@ -576,6 +612,7 @@ namespace Arcade
             Settings f = new Settings();
             f.ShowDialog();
             f.Close();
+            f.Dispose();
             // Re-reads the config file once the dialog closes.
             LoadSettings();
 
@@ -662,24 +699,30 @@ namespace Arcade
                     systemGameNames.Add(system, game);
 
                     // Keeps one entry per system, in first-seen order.
-                    if (!systemView.ListBox.Items.Contains(system))
-                        systemView.ListBox.Items.Add(system);
+                    formContext.Send(delegate
+                    {
+                        if (!systemView.ListBox.Items.Contains(system))
+                            systemView.ListBox.Items.Add(system);
+                    }, null);
                 }
             }
 
-            if (systemView.ListBox.Items.Count > 0)
+            formContext.Send(delegate
             {
-                systemView.ListBox.SelectedIndex = 0;
-                // Keys[0] and list box item 0 are both the first system seen in the file, so the
-                // name and the selection agree.
-                systemName = systemGameNames.Keys[0];
-                Games.SetSystem(systemName);
-            }
+                if (systemView.ListBox.Items.Count > 0)
+                {
+                    systemView.ListBox.SelectedIndex = 0;
+                    // Keys[0] and list box item 0 are both the first system seen in the file, so
+                    // the name and the selection agree.
+                    systemName = systemGameNames.Keys[0];
+                    Games.SetSystem(systemName);
+                }
 
-            for (int i = 0; i < Games.GetView().Count; i++)
-            {
-                listView.GameListBox.Items.Add(GetFieldString(i, "GameName"));
-            }
+                for (int i = 0; i < Games.GetView().Count; i++)
+                {
+                    listView.GameListBox.Items.Add(GetFieldString(i, "GameName"));
+                }
+            }, null);
         }
     }
 }

@@ -107,6 +107,7 @@ namespace ArcadeFrontend
         private void LoadSettings()
         {
             frontendSettings.Reload();
+            Image previous = this.BackgroundImage;
             
             string backgroundImage = Path.Combine(Application.StartupPath, frontendSettings.BackgroundImage);
             if (File.Exists(backgroundImage))
@@ -133,6 +134,8 @@ namespace ArcadeFrontend
                 }
             }
 
+            if (previous != null && previous != this.BackgroundImage)
+                previous.Dispose();
         }
 
         /// <summary>
@@ -416,6 +419,8 @@ namespace ArcadeFrontend
         /// </summary>
         private void SetGame(int i)
         {
+            // Both views share one bitmap, released below once it is no longer shown.
+            Image shown = bigView.Image;
             int count = listView.GameListBox.Items.Count;
             if (count > 0)
             {
@@ -437,8 +442,7 @@ namespace ArcadeFrontend
                 else
                 {
                     // Fallback: the screenshot path without ".png" is treated as a folder holding
-                    // "0000.png". If the folder exists but that file does not, the previously
-                    // shown image stays.
+                    // "0000.png". If neither file exists, both views show no image.
                     string directoryPath = screenshotPath.Replace(".png","");
                     if (Directory.Exists(directoryPath))
                     {
@@ -451,6 +455,11 @@ namespace ArcadeFrontend
                             Bitmap b = new Bitmap(screenshotPath);
                             bigView.Image = b;
                             listView.Image = b;
+                        }
+                        else
+                        {
+                            bigView.Image = null;
+                            listView.Image = null;
                         }
                     }
                     else
@@ -471,6 +480,9 @@ namespace ArcadeFrontend
                 bigView.Image = null;
                 listView.Image = null;
             }
+
+            if (shown != null && shown != bigView.Image)
+                shown.Dispose();
         }
 
         private void PreviousGame()
@@ -511,9 +523,9 @@ namespace ArcadeFrontend
         }
 
         /// <summary>
-        /// Runs the game on the UI thread and blocks in WaitForExit until it ends, so the form does
-        /// not repaint or react meanwhile. gameRunning is set before launch so the hook handler
-        /// switches to exit-combination tracking.
+        /// Runs the game on the UI thread and waits until it ends, handling the form's messages
+        /// meanwhile, where the hook's key events arrive. gameRunning is set before launch so the
+        /// hook handler switches to exit-combination tracking.
         /// </summary>
         private void LaunchGame(int i)
         {
@@ -531,7 +543,8 @@ namespace ArcadeFrontend
 
                     try
                     {
-                        process.WaitForExit();
+                        while (!process.WaitForExit(100))
+                            Application.DoEvents();
                     }
                     catch (Exception e)
                     {
@@ -539,12 +552,14 @@ namespace ArcadeFrontend
 
                         Forms.TimedDialog gameDeathDebugDialog = new ArcadeFrontend.Forms.TimedDialog("Error while running game", "Process.WaitForExit() died: " + e.Message);
                         gameDeathDebugDialog.ShowDialog();
+                        gameDeathDebugDialog.Dispose();
                     }
 
                     gameRunning = false;
+                    process.Dispose();
                     TopMost = true;
-                    // Lets messages that queued up during the blocking wait be processed now that
-                    // the frontend is usable again.
+                    // Lets messages that are still queued be processed now that the frontend is
+                    // usable again.
                     Application.DoEvents();
                 }
             }
@@ -628,6 +643,7 @@ namespace ArcadeFrontend
             GameListForm gameListEditor = new GameListForm();
             gameListEditor.ShowDialog();
             gameListEditor.Close();
+            gameListEditor.Dispose();
             SetGame(0);
             TopMost = true;
 
@@ -644,6 +660,7 @@ namespace ArcadeFrontend
             FrontendSettingsForm settingsForm = new FrontendSettingsForm();
             settingsForm.ShowDialog();
             settingsForm.Close();
+            settingsForm.Dispose();
             LoadSettings();
             TopMost = true;
             Refresh();
@@ -721,6 +738,7 @@ namespace ArcadeFrontend
         {
             Forms.TimedDialog aboutDialog = new ArcadeFrontend.Forms.TimedDialog(".NET Arcade Frontend", "Created by Jane Doe 2009.\nArcade Frontend software licensed under the GPL.\njane.doe@mail.example");
             aboutDialog.ShowDialog();
+            aboutDialog.Dispose();
         }
 
         private void controlsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -728,6 +746,7 @@ namespace ArcadeFrontend
             TopMost = false;
             Forms.ControlsForm controlsForm = new ArcadeFrontend.Forms.ControlsForm();
             controlsForm.ShowDialog();
+            controlsForm.Dispose();
             TopMost = true;
             Refresh();
 

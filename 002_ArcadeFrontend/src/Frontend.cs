@@ -155,7 +155,8 @@ namespace ArcadeFrontend
         }
 
         /// <summary>
-        /// Runs game i of the listed system and waits for it on the calling thread.
+        /// Runs game i of the listed system and waits for it on the calling thread, handling the
+        /// screen's messages meanwhile, where the hook's key events arrive.
         /// </summary>
         private void RunGame(int i)
         {
@@ -169,7 +170,8 @@ namespace ArcadeFrontend
             customProcess = systemGamesList[i].LaunchGame(process);
             try
             {
-                process.WaitForExit();
+                while (!process.WaitForExit(100))
+                    Application.DoEvents();
             }
             catch (Exception e)
             {
@@ -177,6 +179,7 @@ namespace ArcadeFrontend
             }
 
             gameRunning = false;
+            process.Dispose();
             userInterface.GameEnd();
         }
     }

@@ -31,7 +31,9 @@ namespace ArcadeFrontend
         /// </summary>
         public Process LaunchGame(Process process)
         {
-            string game = Convert.ToBoolean(ClipExtension) ? RomName.Replace(".zip", "") : RomName;
+            // The flags read True or False in any case; any other text reads as False.
+            bool clip, hook;
+            string game = bool.TryParse(ClipExtension, out clip) && clip ? RomName.Replace(".zip", "") : RomName;
 
             // Joined to StartupPath by plain concatenation, as the catalogue's paths start with a
             // separator.
@@ -50,10 +52,13 @@ namespace ArcadeFrontend
                 Log.Message("Process.Start shat itself: " + ex.Message);
             }
 
-            if (Convert.ToBoolean(NeedsExitHook))
+            if (bool.TryParse(NeedsExitHook, out hook) && hook)
             {
                 Thread.Sleep(500);
-                return Process.GetProcessesByName(ProcessName).FirstOrDefault();
+                Process[] found = Process.GetProcessesByName(ProcessName);
+                foreach (Process p in found.Skip(1))
+                    p.Dispose();
+                return found.FirstOrDefault();
             }
             return null;
         }

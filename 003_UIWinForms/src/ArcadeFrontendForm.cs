@@ -105,7 +105,11 @@ namespace UI.WinForms
     public void SetBackground(Image image)
     {
       if (image != null) {
+        Image previous = BackgroundImage;
         BackgroundImage = image;
+        if (previous != null && previous != image) {
+          previous.Dispose();
+        }
       }
     }
 
@@ -245,6 +249,8 @@ namespace UI.WinForms
     // <param name="i">A game index</param>
     private void SetGame(int i)
     {
+      // Both views share one bitmap, released below once it is no longer shown.
+      Image shown = bigView.Image;
       // Get a game object
       if (listView.GameListBox.Items.Count > 0) {
         // WrappedIndex needs a count above zero, which the check above ensures.
@@ -263,7 +269,7 @@ namespace UI.WinForms
             }
             else {
               // Fallback: a folder named like the screenshot without ".png", whose first frame is
-              // "0000.png".
+              // "0000.png". If neither file exists, both views show no image.
               string screenShotDir = screenShot.Replace(".png", "");
               if (Directory.Exists(screenShotDir)) {
                 string screenShotName = "0000.png";
@@ -272,6 +278,10 @@ namespace UI.WinForms
                   Bitmap img = new Bitmap(screenShot);
                   bigView.Image = img;
                   listView.Image = img;
+                }
+                else {
+                  bigView.Image = null;
+                  listView.Image = null;
                 }
               }
               else {
@@ -293,6 +303,9 @@ namespace UI.WinForms
         // An empty list clears both pictures.
         bigView.Image = null;
         listView.Image = null;
+      }
+      if (shown != null && shown != bigView.Image) {
+        shown.Dispose();
       }
     }
 
@@ -404,6 +417,7 @@ namespace UI.WinForms
       GameListForm gamelist = new GameListForm();
       gamelist.ShowDialog();
       gamelist.Close();
+      gamelist.Dispose();
       // Reloads the first game, since the game list may have changed.
       SetGame(0);
       TopMost = true;
@@ -424,6 +438,7 @@ namespace UI.WinForms
       FrontendSettingsForm settings = new FrontendSettingsForm();
       settings.ShowDialog();
       settings.Close();
+      settings.Dispose();
       if (ReloadSettings != null) {
         ReloadSettings();
       }
@@ -482,12 +497,14 @@ namespace UI.WinForms
         "Arcade Frontend software licensed under the GPL." + "\n" +
         "author@mail.example");
       about.ShowDialog();
+      about.Dispose();
     }
 
     private void controlsToolStripMenuItem_Click(object sender, EventArgs e) {
       TopMost = false;
       ControlsForm controls = new ControlsForm();
       controls.ShowDialog();
+      controls.Dispose();
       TopMost = true;
       Refresh();
       if (ToggleMenu != null) {

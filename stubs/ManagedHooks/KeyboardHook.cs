@@ -32,12 +32,6 @@ namespace Kennedy.ManagedHooks
         [DllImport("libX11.so.6")]
         static extern IntPtr XKeycodeToKeysym(IntPtr display, byte keycode, int index);
 
-        /// <summary>
-        /// How long the installing thread may leave an event untaken before the hook raises it
-        /// itself, as Windows delivers a hook while its thread waits.
-        /// </summary>
-        const int TakeTimeoutMs = 150;
-
         IntPtr display = IntPtr.Zero;
         Thread pollThread;
         volatile bool running;
@@ -128,26 +122,15 @@ namespace Kennedy.ManagedHooks
         }
 
         /// <summary>
-        /// Raised on the installing thread; when that thread does not take the event in time (it
-        /// is blocked, waiting on a game), raised once from the polling thread instead.
+        /// Raised on the installing thread, through its messages, as Windows calls a hook only from
+        /// the thread that installed it: while that thread handles no messages, no event arrives.
         /// </summary>
         void Raise(KeyboardEvents kEvent, Keys key)
         {
             if (context == null)
-            {
                 Fire(kEvent, key);
-                return;
-            }
-            int[] taken = new int[1];
-            context.Post(delegate
-            {
-                if (Interlocked.Exchange(ref taken[0], 1) == 0)
-                    Fire(kEvent, key);
-            }, null);
-            for (int waited = 0; waited < TakeTimeoutMs && Volatile.Read(ref taken[0]) == 0; waited += 5)
-                Thread.Sleep(5);
-            if (Interlocked.Exchange(ref taken[0], 1) == 0)
-                Fire(kEvent, key);
+            else
+                context.Post(delegate { Fire(kEvent, key); }, null);
         }
 
         void Fire(KeyboardEvents kEvent, Keys key)

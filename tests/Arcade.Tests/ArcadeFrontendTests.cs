@@ -127,7 +127,7 @@ namespace Arcade.Tests
         {
             Start();
             Press(Keys.Down);
-            Fixture.EndGameWithOneTwoA(form, () => Press(Keys.Return));
+            Fixture.EndGameWithOneTwoA(form, form, () => Press(Keys.Return));
         }
 
         [Fact]
@@ -235,7 +235,7 @@ namespace Arcade.Tests
         [Fact]
         public void LaunchGame_KeepsZipWithoutClipAndReturnsNoProcessWithoutExitHook()
         {
-            GameObject game = new GameObject { RomName = "moon.zip", Executable = "/Emu/run.sh", Arguments = "-a", NeedsExitHook = "False", ClipExtension = "False" };
+            GameObject game = new GameObject { RomName = "moon.zip", Executable = "/Emu/run.sh", Arguments = "-a", NeedsExitHook = "False", ClipExtension = "" };
             Process process = new Process();
             Assert.Null(game.LaunchGame(process));
             process.WaitForExit();

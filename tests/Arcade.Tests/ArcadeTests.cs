@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -59,6 +60,23 @@ namespace Arcade.Tests
             Assert.Same(List.Image, Big.Image);
             Assert.Equal(-256, List.FontColor.ToArgb());
             Assert.Equal(Color.Green.ToArgb(), Fixture.Pixel(main.BackgroundImage).ToArgb());
+
+            // The loader, run once more with the window up, changes the list boxes on its thread.
+            BackgroundWorker loader = Fixture.Get<BackgroundWorker>(main, "loadGamesWorker");
+            Exception error = null;
+            bool loaded = false;
+            loader.RunWorkerCompleted += (s, e) => { error = e.Error; loaded = true; };
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                loader.RunWorkerAsync();
+                Assert.True(Fixture.Pump(() => loaded));
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+            Assert.Null(error);
         }
 
         [Fact]
@@ -108,6 +126,13 @@ namespace Arcade.Tests
             Press(Keys.Return);
             Assert.Equal(new[] { "pac -f -x", Path.Combine(Fixture.Dir, "Emu") }, Fixture.Args());
             Assert.False(Fixture.Get<bool>(main, "gameRunning"));
+
+            // Empty flags read as False: the ROM keeps its ".zip" and the frontend comes back.
+            Games.GetTable().Rows[0]["ClipExtension"] = "";
+            Games.GetTable().Rows[0]["NeedsExitHook"] = "";
+            Press(Keys.Return);
+            Assert.Equal("pac.zip -f -x", Fixture.Args()[2]);
+            Assert.False(Fixture.Get<bool>(main, "gameRunning"));
         }
 
         [Fact]
@@ -115,7 +140,7 @@ namespace Arcade.Tests
         {
             Start();
             Press(Keys.Down);
-            Fixture.EndGameWithOneTwoA(main, () => Press(Keys.Space));
+            Fixture.EndGameWithOneTwoA(main, main, () => Press(Keys.Space));
         }
 
         [Fact]
@@ -187,13 +212,14 @@ namespace Arcade.Tests
         }
 
         [Fact]
-        public void Screenshot_FolderWithoutFirstFrameKeepsThePreviousImage()
+        public void Screenshot_FolderWithoutFirstFrameShowsNoImage()
         {
             File.Delete(Path.Combine(Fixture.Dir, "Shots", "star", "0000.png"));
             Start();
             Press(Keys.Down);
             Assert.Equal(1, GameListBox.SelectedIndex);
-            Assert.Equal(Color.Red.ToArgb(), Fixture.Pixel(List.Image).ToArgb());
+            Assert.Null(List.Image);
+            Assert.Null(Big.Image);
         }
 
         [Fact]

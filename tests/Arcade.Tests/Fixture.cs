@@ -76,17 +76,17 @@ namespace Arcade.Tests
         }
 
         /// <summary>
-        /// Runs the game with the start action while another thread, as the hook does while the
-        /// form waits, holds 1, 2 and A once the game's process is up; then checks it ended.
+        /// Runs the game with the start action while another thread, as the hook does, hands 1, 2
+        /// and A held to the form's thread once the game's process is up; then checks it ended.
         /// </summary>
-        public static void EndGameWithOneTwoA(object handlerOwner, Action start)
+        public static void EndGameWithOneTwoA(Control form, object handlerOwner, Action start)
         {
             Thread keys = new Thread(() =>
             {
                 SpinWait.SpinUntil(() => Process.GetProcessesByName("fakeemu").Length > 0, 10000);
                 Thread.Sleep(1000);
                 foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.A })
-                    Call(handlerOwner, "keyboardHook_KeyboardEvent", KeyboardEvents.KeyDown, key);
+                    form.BeginInvoke((Action)(() => Call(handlerOwner, "keyboardHook_KeyboardEvent", KeyboardEvents.KeyDown, key)));
             });
             keys.Start();
             Stopwatch watch = Stopwatch.StartNew();

@@ -77,9 +77,12 @@ namespace Arcade.Tests
         public void Browse_UpIsNextInTheListAndLeftRightInTheBigView()
         {
             Start();
+            Image first = List.Image;
             Press(Keys.Up);
             Assert.Equal(1, List.GameListBox.SelectedIndex);
             Assert.Equal(Color.Blue.ToArgb(), Fixture.Pixel(List.Image).ToArgb());
+            // The screenshot left behind is released.
+            Assert.Throws<ArgumentException>(() => first.Width);
             Press(Keys.NumPad8);
             Assert.Equal(0, List.GameListBox.SelectedIndex);
             Press(Keys.G);
@@ -123,7 +126,7 @@ namespace Arcade.Tests
         {
             Start();
             Press(Keys.Up);
-            Fixture.EndGameWithOneTwoA(frontend, () => Press(Keys.Space));
+            Fixture.EndGameWithOneTwoA(form, frontend, () => Press(Keys.Space));
         }
 
         [Fact]
