@@ -557,6 +557,11 @@ namespace ArcadeFrontend
 
                     gameRunning = false;
                     process.Dispose();
+                    if (customProcess != null)
+                    {
+                        customProcess.Dispose();
+                        customProcess = null;
+                    }
                     TopMost = true;
                     // Lets messages that are still queued be processed now that the frontend is
                     // usable again.

@@ -180,6 +180,11 @@ namespace ArcadeFrontend
 
             gameRunning = false;
             process.Dispose();
+            if (customProcess != null)
+            {
+                customProcess.Dispose();
+                customProcess = null;
+            }
             userInterface.GameEnd();
         }
     }
