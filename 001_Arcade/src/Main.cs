@@ -310,8 +310,7 @@ namespace Arcade
                     // that process is killed by the exit combination.
                     Thread.Sleep(500);
 
-                    Process[] procs = null;
-                    procs = Process.GetProcessesByName(processName);
+                    Process[] procs = Process.GetProcessesByName(processName);
                     if (procs != null)
                     {
                         foreach (Process p in procs)
@@ -530,12 +529,12 @@ namespace Arcade
             string configPath = Path.Combine(Application.StartupPath, CONFIG_FILENAME);
             if (File.Exists(configPath))
             {
-                using (StreamReader tw = new StreamReader(configPath))
+                using (StreamReader reader = new StreamReader(configPath))
                 {
-                    fontColor = Convert.ToInt32(tw.ReadLine().Trim());
+                    fontColor = Convert.ToInt32(reader.ReadLine().Trim());
                     SetFontColor(Color.FromArgb(fontColor));
 
-                    backgroundPath = tw.ReadLine().Trim();
+                    backgroundPath = reader.ReadLine().Trim();
                     // Path.Combine returns the second part unchanged when it is absolute.
                     backgroundPath = Path.Combine(Application.StartupPath, backgroundPath);
                     // A missing background file leaves the current background as is, and the
@@ -545,7 +544,7 @@ namespace Arcade
                         SetBackgroundImage(backgroundPath);
                     }
 
-                    tw.Close();
+                    reader.Close();
                 }
             }
         }
@@ -684,7 +683,7 @@ namespace Arcade
         private void loadGamesWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Constructing Games resets the shared table and view before the file is read.
-            Games g = new Games();
+            new Games();
 
             string xmlPath = Application.StartupPath + "\\Games.xml";
             if (File.Exists(xmlPath))
