@@ -183,8 +183,7 @@ namespace ArcadeFrontend
 
             listView.GameListBox.Items.Clear();
 
-            var entries = from sg1 in xmlDocument.Descendants("Games").Where(sg => sg.Element("SystemName").Value == systemName)
-                          select sg1;
+            var entries = xmlDocument.Descendants("Games").Where(sg => sg.Element("SystemName").Value == systemName);
             
             foreach (XElement e in entries)
             {
@@ -767,14 +766,11 @@ namespace ArcadeFrontend
         {
             try
             {
-                string XmlizedString = null;
                 MemoryStream memoryStream = new MemoryStream();
                 XmlSerializer xs = new XmlSerializer(typeof(GameObject));
                 XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
                 xs.Serialize(xmlTextWriter, pObject);
-                memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-                XmlizedString = UTF8ByteArrayToString(memoryStream.ToArray());
-                return XmlizedString;
+                return UTF8ByteArrayToString(memoryStream.ToArray());
             }
             catch (Exception e)
             {
@@ -791,23 +787,19 @@ namespace ArcadeFrontend
         {
             XmlSerializer xs = new XmlSerializer(typeof(GameObject));
             MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-            XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
             return xs.Deserialize(memoryStream);
         }
 
         private string UTF8ByteArrayToString(Byte[] characters)
         {
-
             UTF8Encoding encoding = new UTF8Encoding();
-            String constructedString = encoding.GetString(characters);
-            return (constructedString);
+            return encoding.GetString(characters);
         }
 
         private Byte[] StringToUTF8ByteArray(string pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            Byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
     }
 }
